@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    // Google AdUnit gender constants.
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female
+    }
+}
