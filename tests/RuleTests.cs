@@ -40,6 +40,11 @@ public class RuleTests : Game {
 		Assert.Equal(2, PlayerPrefs.GetInt("player.increase.def"));
 		Assert.Equal(4, PlayerPrefs.GetInt("player.stats.def"));
 		Assert.NotNull(G("Pechera2"));
+		// Shield1 again, after a reload: it ranks no higher than the best stored.
+		hero = Level();
+		Play.Enter(hero, G("Shield1"));
+		Play.Frames(0.02f);
+		Assert.Equal(4, PlayerPrefs.GetInt("player.stats.def"));
 	}
 
 	[Fact]
