@@ -35,6 +35,7 @@ public class JobTests : Game {
 		Play.Enter(hero, G("Dialogue"));
 		Play.Frames(0.1f);
 		Assert.False(C<Joystick>("Joystick").enabled);
+		Assert.Single(GUI.windows);
 		Assert.Contains("Hero says:  W [", Scenes.Screen());
 		Assert.Contains("HeroFace", Scenes.Screen());
 		Assert.DoesNotContain("AttackButton", Scenes.Screen());
