@@ -93,20 +93,21 @@ public static class Program {
 		Say("Waves over, wave door " + (GameObject.Find("WaveDoor") ? "shut" : "open"));
 
 		GameObject archer = GameObject.Find("Archer");
+		EnemyAIArcher ai = archer.GetComponent<EnemyAIArcher>();
 		Animator animator = archer.GetComponent<Animator>();
 		Func<string> archerState = () => "archer at " + archer.transform.position + ", Moving " + animator.GetBool("Moving") + ", Attacking " + animator.GetBool("Attacking") + ", patrol " + (archer.GetComponent<MoveToPoints>().enabled ? "on" : "off") + ", arrows shot " + GameObject.FindGameObjectsWithTag("Arrow").Length;
 		Say("Archer patrols: " + archerState());
 		Play.Frames(3);
 		Say("Archer patrols: " + archerState());
 		hero.transform.position = new Vector3(26, 0, 0);
-		Play.Enter(hero, archer.GetComponent<EnemyAIArcher>().sightBounds);
+		Play.Enter(hero, ai.sightBounds);
 		Play.Frames(3);
 		Say("Hero in sight: " + archerState() + ", hero at " + hero.transform.position);
-		Play.Enter(hero, archer.GetComponent<EnemyAIArcher>().attackBounds);
+		Play.Enter(hero, ai.attackBounds);
 		Play.Frames(2.5f);
 		Say("Hero in range: " + archerState());
-		Play.Exit(hero, archer.GetComponent<EnemyAIArcher>().attackBounds);
-		Play.Exit(hero, archer.GetComponent<EnemyAIArcher>().sightBounds);
+		Play.Exit(hero, ai.attackBounds);
+		Play.Exit(hero, ai.sightBounds);
 		Play.Frames(1);
 		Say("Hero gone: " + archerState());
 		hero.transform.position = archer.transform.position + new Vector3(0, 1, 0);
