@@ -31,10 +31,10 @@ public class AdmobScript : MonoBehaviour {
 		// per run.
 		if (aTimeToShow==0){
 			aTimeToShow = Time.time;
+			// Pulls the timer back by the time already played in earlier sessions. For example, 120 s
+			// saved with timeToShow 300 means the first ad comes 180 s after start.
+			aTimeToShow-= PlayerPrefs.GetFloat("Time.oldTimeEnlapsed");
 		}
-		// Pulls the timer back by the time already played in earlier sessions. For example, 120 s
-		// saved with timeToShow 300 means the first ad comes 180 s after start.
-		aTimeToShow-= PlayerPrefs.GetFloat("Time.oldTimeEnlapsed");
 		aTimeToSave = Time.time;
 	}
 	
@@ -62,6 +62,11 @@ public class AdmobScript : MonoBehaviour {
 		if (PRO_VERSION){
 			return;
 		}
+        // Release the previous interstitial.
+        if (this.interstitial != null)
+        {
+            this.interstitial.Destroy();
+        }
         // Create an interstitial.
         this.interstitial = new InterstitialAd(ADMOB_UNIT_ID);
         // Register for ad events.

@@ -251,5 +251,10 @@ public class JobTests : Game {
 		Assert.Contains("Interstitial ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX shows", output);
 		// Reset when the ad came, then the 30 s step of the same frame.
 		Assert.Equal(30f, PlayerPrefs.GetFloat("Time.oldTimeEnlapsed"));
+		// The level loads again in the same run: the next ad still comes 300 s after the last.
+		Play.Frames(60, 0.5f);
+		Level();
+		Assert.DoesNotContain("Interstitial", Output(() => Play.Frames(200, 0.5f)));
+		Assert.Contains("Interstitial", Output(() => Play.Frames(40, 0.5f)));
 	}
 }

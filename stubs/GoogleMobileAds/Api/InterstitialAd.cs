@@ -39,5 +39,16 @@ namespace GoogleMobileAds.Api
             AdClosing?.Invoke(this, EventArgs.Empty);
             AdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Releases the ad: it no longer shows or raises events.
+        /// </summary>
+        public void Destroy()
+        {
+            loaded = false;
+            AdLoaded = null;
+            AdClosing = null;
+            AdClosed = null;
+        }
     }
 }
