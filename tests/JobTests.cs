@@ -3,14 +3,14 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test for each job of shared/JOBS.md, played through the example's scenes.
+/// One test for each of the game's jobs, played through the example's scenes.
 /// </summary>
 public class JobTests : Game {
 
 	static readonly Vector3 parked = new Vector3(-1000, -1000, 0);
 
 	[Fact]
-	public void Job01_TitleShowsThenShrinksAway () {
+	public void TitleShowsThenShrinksAway () {
 		Level();
 		Assert.Contains("<size=50> <color=orange><b>Level 1- The Hero Awake</b></color></size>", GUI.labels);
 		Play.Frames(4.5f);
@@ -21,7 +21,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job02_NumbersReadTheTableOfTheLanguage () {
+	public void NumbersReadTheTableOfTheLanguage () {
 		Assert.Equal("Level 1- The Hero Awake", I8Get.getMsg("72"));
 		I8Get.LAN = I8Get.LAN_ESP;
 		Assert.Equal("Nivel 1- El Heroe Despierta", I8Get.getMsg("72"));
@@ -30,7 +30,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job03_DialogueTypesItsLinesInTurnWithTheControlsOff () {
+	public void DialogueTypesItsLinesInTurnWithTheControlsOff () {
 		GameObject hero = Level();
 		Play.Enter(hero, G("Dialogue"));
 		Play.Frames(0.1f);
@@ -52,7 +52,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job04_CutScenePlaysItsFramesThenStartsTheDialogue () {
+	public void CutScenePlaysItsFramesThenStartsTheDialogue () {
 		GameObject hero = Level();
 		GameObject video = G("Video");
 		Assert.Equal(parked, video.transform.position);
@@ -78,7 +78,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job05_LevelsPastTheSavedProgressShowLocked () {
+	public void LevelsPastTheSavedProgressShowLocked () {
 		PlayerPrefs.SetInt("current.level", 2);
 		Application.LoadLevel(0);
 		Play.Frames(0.02f);
@@ -88,7 +88,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job06_LoadingPassesThroughToTheLevel () {
+	public void LoadingPassesThroughToTheLevel () {
 		Application.LoadLevel(0);
 		FakeLoading.LoadLevel(2);
 		Assert.Equal(1, Application.loadedLevel);
@@ -99,7 +99,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job07_PickedGearGoesOnItsBoneAndComesBack () {
+	public void PickedGearGoesOnItsBoneAndComesBack () {
 		GameObject hero = Level();
 		Play.Enter(hero, G("Sword1"));
 		Play.Enter(hero, G("Pechera"));
@@ -116,7 +116,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job08_CollectedItemsStayGone () {
+	public void CollectedItemsStayGone () {
 		PlayerPrefs.SetString("player.item.attack", "sword");
 		Level();
 		Assert.Null(G("Sword1"));
@@ -125,7 +125,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job09_SwordHurtsEnemiesOnlyWhileAttacking () {
+	public void SwordHurtsEnemiesOnlyWhileAttacking () {
 		GameObject hero = Level();
 		Play.Enter(hero, G("Sword1"));
 		Play.Frames(0.02f);
@@ -145,7 +145,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job10_ArcherChasesShootsAndPatrols () {
+	public void ArcherChasesShootsAndPatrols () {
 		GameObject hero = Level();
 		GameObject archer = G("Archer");
 		EnemyAIArcher ai = archer.GetComponent<EnemyAIArcher>();
@@ -174,7 +174,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job11_GuardDoorOpensOnceTheGuardsAreDead () {
+	public void GuardDoorOpensOnceTheGuardsAreDead () {
 		Level();
 		C<Health>("Guard1").currentHealth = 0;
 		Play.Frames(0.04f);
@@ -185,7 +185,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job12_WaveDoorOpensOnceTheWavesAreOver () {
+	public void WaveDoorOpensOnceTheWavesAreOver () {
 		Level();
 		for (int wave = 0; wave < 2; wave++) {
 			Assert.NotNull(G("WaveDoor"));
@@ -201,7 +201,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job13_RelicMovesTheGoal () {
+	public void RelicMovesTheGoal () {
 		GameObject hero = Level();
 		Play.Enter(hero, G("Relic"));
 		Play.Frames(0.04f);
@@ -210,7 +210,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job14_RelicRaisesTheMagicOnce () {
+	public void RelicRaisesTheMagicOnce () {
 		GameObject hero = Level();
 		Play.Frames(0.1f);
 		Assert.Equal(1, hero.GetComponent<MagicAttack>().level);
@@ -223,7 +223,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job15_TransformationTogglesTheHerosLook () {
+	public void TransformationTogglesTheHerosLook () {
 		PlayerPrefs.SetString("transform.enabled", "yes");
 		Level();
 		Play.Frames(0.04f);
@@ -242,7 +242,7 @@ public class JobTests : Game {
 	}
 
 	[Fact]
-	public void Job16_InterstitialShowsAfterFiveMinutesOfPlay () {
+	public void InterstitialShowsAfterFiveMinutesOfPlay () {
 		Level();
 		string output = Output(() => Play.Frames(250, 0.5f));
 		Assert.DoesNotContain("Interstitial", output);
